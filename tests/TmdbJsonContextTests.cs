@@ -111,4 +111,15 @@ public class TmdbJsonContextTests
 
         Assert.Null(Assert.Single(response.Results).Title);
     }
+
+    [Fact]
+    public void CreditsLackingAKeyGiveAnEmptyListButAnExplicitNullStaysNull()
+    {
+        var credits = JsonSerializer.Deserialize(
+            """{"id":603,"title":"The Matrix","original_title":"The Matrix","credits":{"cast":null}}""",
+            Context.TmdbMovieDetailsResponse)!.Credits!;
+
+        Assert.Empty(credits.Crew);
+        Assert.Null(credits.Cast);
+    }
 }

@@ -103,8 +103,8 @@ internal sealed record TmdbMovieCredits
     /// If the payload holds "cast": null, the serializer assigns null and this default does not
     /// apply.
     /// </summary>
-    public IReadOnlyList<TmdbCastMember> Cast { get; init; } = [];
-    public IReadOnlyList<TmdbCrewMember> Crew { get; init; } = [];
+    public IReadOnlyList<TmdbCastMember> Cast { get; set; } = [];
+    public IReadOnlyList<TmdbCrewMember> Crew { get; set; } = [];
 }
 
 internal sealed record TmdbCastMember
