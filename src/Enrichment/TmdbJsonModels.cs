@@ -149,12 +149,8 @@ internal sealed record TmdbPersonResponse
 internal sealed record TmdbTvDetailsResponse
 {
     public int Id { get; init; }
-    /// <summary>
-    /// The property is nullable, so the null! initializer changes nothing; a missing "name" leaves
-    /// null.
-    /// </summary>
-    public string? Name { get; init; } = null!;
-    public string? OriginalName { get; init; } = null!;
+    public string? Name { get; init; }
+    public string? OriginalName { get; init; }
     public string? Overview { get; init; }
     public string? Tagline { get; init; }
     public string? FirstAirDate { get; init; }
